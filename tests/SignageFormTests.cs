@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Xunit;
 
 public class SignageFormTests {
- static Slide Columns(string title)=>new Slide{title=title,headings=new[]{"a","b","c"},details=new[]{"1","2","3"}};
  /// <summary>Which progress dot the window draws in the painter's Ink colour.</summary>
  static int DarkDot(Form form){
   using(Bitmap b=new Bitmap(form.ClientSize.Width,form.ClientSize.Height)){
@@ -16,7 +15,8 @@ public class SignageFormTests {
  }
  [Fact]
  public void EachTickShowsTheNextSlideAndWrapsToTheFirst(){
-  using(SignageForm form=new SignageForm(new[]{Columns("one"),Columns("two")},0)){
+  Slide slide=new Slide{headings=new[]{"a","b","c"},details=new[]{"1","2","3"}};
+  using(SignageForm form=new SignageForm(new[]{slide,slide},0)){
    MethodInfo tick=typeof(Timer).GetMethod("OnTick",BindingFlags.NonPublic|BindingFlags.Instance);
    foreach(int expected in new[]{0,1,0}){Assert.Equal(expected,DarkDot(form));tick.Invoke(form.timer,new object[]{EventArgs.Empty});}
   }
