@@ -38,7 +38,7 @@ internal static class SignagePainter {
   // transform and quality settings are restored at the end.
   g.Clear(Ink);GraphicsState state=g.Save();float scale=Math.Min(size.Width/1920f,size.Height/1080f);
   g.TranslateTransform((size.Width-1920*scale)/2,(size.Height-1080*scale)/2);g.ScaleTransform(scale,scale);g.SmoothingMode=SmoothingMode.AntiAlias;
-  g.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;g.TextRenderingHint=TextRenderingHint.AntiAliasGridFit;
+  g.InterpolationMode=InterpolationMode.HighQualityBicubic;g.TextRenderingHint=TextRenderingHint.AntiAliasGridFit;
   g.DrawImage(Board,new Rectangle(0,0,1920,1080));
   Center(g,"햇살 강아지학교",62,"휴먼둥근헤드라인",FontStyle.Regular,Ink,new RectangleF(390,116,1140,88));
   Center(g,"HAPPY DOGS, BRIGHTER DAYS",22,"Georgia",FontStyle.Regular,Ink,new RectangleF(580,204,760,37));
